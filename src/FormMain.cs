@@ -658,9 +658,8 @@ namespace SubsReTimer
             DateTime averageMismatch1 = this.getAverageMismatch(true, false);
             DateTime averageMismatch2 = this.getAverageMismatch(false, false);
 
-            // Only Second and Millisecond are formatted, so a mismatch of 65.25 s displays as
-            // 5.250.
-            string tmpStr = string.Format("{0:0}.{1:000} : {2:0}.{3:000}", averageMismatch1.Second, averageMismatch1.Millisecond, averageMismatch2.Second, averageMismatch2.Millisecond);
+            // Whole seconds and milliseconds, so a mismatch of 65.25 s displays as 65.250.
+            string tmpStr = string.Format("{0:0}.{1:000} : {2:0}.{3:000}", (int)averageMismatch1.TimeOfDay.TotalSeconds, averageMismatch1.Millisecond, (int)averageMismatch2.TimeOfDay.TotalSeconds, averageMismatch2.Millisecond);
             this.textBoxAverageMismatch.Text = tmpStr;
         }
 
