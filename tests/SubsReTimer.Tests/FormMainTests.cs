@@ -124,6 +124,10 @@ namespace SubsReTimer.Tests
                 w.Drop(w.Left, w.Write("left.srt", left.ToString()));
                 w.Drop(w.Right, w.Write("right.srt", right.ToString()));
 
+                // Left line 60 overlaps right line 60 only; the 59 right lines before it don't meet
+                // it and count as 0, so the search for the best overlap goes on down to it.
+                Assert.Equal(Color.White, w.Left[60, 0].View.BackColor);
+
                 w.Key(w.Left, Keys.Up);
                 Assert.Equal(1, w.Row(w.Left));
                 w.Key(w.Left, Keys.End);

@@ -110,10 +110,13 @@ namespace SubsReTimer.Tests
         }
 
         /// <summary>
-        /// Runs open, which shows a modal dialog, and hands the dialog to answer once it is up.
+        /// Runs open, which shows a modal dialog, and hands the dialog to answer once it is up. A
+        /// dialog that answer fails on is closed, and the failure raised here.
         /// </summary>
         public void Modal(Action open, Action<Form> answer)
         {
+            Exception failure = null;
+
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
@@ -123,19 +126,37 @@ namespace SubsReTimer.Tests
                     if (dialog != null)
                     {
                         timer.Stop();
-                        answer(dialog);
+
+                        try
+                        {
+                            answer(dialog);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                            dialog.Close();
+                        }
                     }
                 };
                 timer.Start();
                 open();
             }
+
+            if (failure != null)
+            {
+                throw failure;
+            }
         }
 
         /// <summary>
-        /// Types the file's path into the file dialog that the menu item opens, and accepts it.
+        /// Types the file's path into the file dialog that the menu item opens, and accepts it. The
+        /// dialogs start in the test's folder, since Mono's would start in a Desktop folder that a
+        /// new machine lacks.
         /// </summary>
         public void Choose(string menuItem, string file)
         {
+            this.Get<OpenFileDialog>("openFileDialog1").InitialDirectory = this.Dir;
+            this.Get<SaveFileDialog>("saveFileDialog1").InitialDirectory = this.Dir;
             this.Modal(() => this.Click(menuItem), dialog =>
             {
                 dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
