@@ -118,7 +118,7 @@ namespace SubsReTimer
                 this.mergeLeftToRight();
             }
 
-            if (origSelectedIdx != selectedIdx)
+            if (origSelectedIdx != selectedIdx && this.gridRight.RowsCount > 1)
             {
                 selectedIdx = UtilsCommon.boundRange(selectedIdx, 1, this.gridRight.RowsCount - 1);
                 this.selectRow(this.gridRight, selectedIdx);
@@ -130,7 +130,8 @@ namespace SubsReTimer
 
         private void chartSubs_LeftListIndexUpdated(int index)
         {
-            this.selectedClosestRowInOtherGrid(this.gridRight, index - 1);
+            this.selectRow(this.gridLeft, index + 1);
+            this.selectedClosestRowInOtherGrid(this.gridLeft, index + 1);
         }
 
 
@@ -264,7 +265,7 @@ namespace SubsReTimer
 
         /// <summary>
         /// The index is a grid row. It is bounded to 1..RowsCount - 1 and applied only when it
-        /// changed, so keys that do not move the selection leave it alone.
+        /// changed and the grid has lines, so keys that do not move the selection leave it alone.
         /// </summary>
         private void grid_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
@@ -294,12 +295,12 @@ namespace SubsReTimer
                 selectedIndex += 1;
                 }
             }
-            else if (e.KeyCode == Keys.PageUp)
+            else if (e.KeyCode == Keys.PageUp && grid.RowsCount > 1)
             {
                 // Moves by the number of rows currently in view.
                 selectedIndex -= grid.Rows.LastVisibleScrollableRow.Value - grid.Rows.FirstVisibleScrollableRow.Value;
             }
-            else if (e.KeyCode == Keys.PageDown)
+            else if (e.KeyCode == Keys.PageDown && grid.RowsCount > 1)
             {
                 selectedIndex += grid.Rows.LastVisibleScrollableRow.Value - grid.Rows.FirstVisibleScrollableRow.Value;
             }
@@ -347,7 +348,7 @@ namespace SubsReTimer
             }
 
 
-            if (origSelectedIdx != selectedIndex)
+            if (origSelectedIdx != selectedIndex && grid.RowsCount > 1)
             {
                 selectedIndex = UtilsCommon.boundRange(selectedIndex, 1, grid.RowsCount - 1);
                 this.selectRow(grid, selectedIndex);
@@ -609,13 +610,13 @@ namespace SubsReTimer
 
             grid.ResumeLayout();
 
-            // The previous selection is restored when still in range, otherwise row 1 is selected,
-            // since row 0 is the header.
+            // The previous selection is restored when still in range, otherwise row 1 is selected
+            // when there is one, since row 0 is the header.
             if (selectedIndex > 0 && selectedIndex < grid.RowsCount)
             {
                 this.selectRow(grid, selectedIndex);
             }
-            else if (grid.RowsCount > 0)
+            else if (grid.RowsCount > 1)
             {
                 this.selectRow(grid, 1);
             }
@@ -740,7 +741,7 @@ namespace SubsReTimer
         /// <summary>
         /// selectedIndex is a grid row. It is turned into a line index clamped to the list, matched
         /// by start time in the other list, and turned back into a row with + 1. A row of 0 or
-        /// below changes nothing.
+        /// below, or an other grid with no lines, changes nothing.
         /// </summary>
         private void selectedClosestRowInOtherGrid(Grid grid, int selectedIndex)
         {
@@ -763,7 +764,7 @@ namespace SubsReTimer
 
             int boundedLeftIndex = UtilsCommon.boundRange(selectedIndex - 1, 0, lineList.Count - 1);
 
-            if (selectedIndex > 0)
+            if (selectedIndex > 0 && otherGrid.RowsCount > 1)
             {
                 int otherIndex = this.findClosestLine(lineList[boundedLeftIndex], otherLineList) + 1;
                 this.selectRow(otherGrid, otherIndex);

@@ -122,7 +122,8 @@ namespace SourceGrid
         }
 
         /// <summary>
-        /// Keeps the cells that still fit; new rows and columns start empty.
+        /// Keeps the cells that still fit; new rows and columns start empty. Removing rows clears the
+        /// selection.
         /// </summary>
         public void Redim(int rows, int columns)
         {
@@ -132,6 +133,7 @@ namespace SourceGrid
             if (this.cells.Count > rows)
             {
                 this.cells.RemoveRange(rows, this.cells.Count - rows);
+                this.Selection.ResetSelection(false);
             }
 
             for (int row = 0; row < this.cells.Count; row++)
@@ -304,19 +306,19 @@ namespace SourceGrid
         }
 
         /// <summary>
-        /// The first data row in view; with no data row it is the row after the fixed ones.
+        /// The first data row in view; null when the grid has no data row.
         /// </summary>
         public int? FirstVisibleScrollableRow
         {
-            get { return this.grid.FixedRows + this.grid.CustomScrollPosition.Y; }
+            get { return this.grid.RowsCount > this.grid.FixedRows ? this.grid.FixedRows + this.grid.CustomScrollPosition.Y : (int?)null; }
         }
 
         public int? LastVisibleScrollableRow
         {
             get
             {
-                int first = this.FirstVisibleScrollableRow.Value;
-                return Math.Max(first, Math.Min(this.grid.RowsCount - 1, first + this.grid.VisibleRowsCapacity - 1));
+                int? first = this.FirstVisibleScrollableRow;
+                return first == null ? null : (int?)Math.Max(first.Value, Math.Min(this.grid.RowsCount - 1, first.Value + this.grid.VisibleRowsCapacity - 1));
             }
         }
 

@@ -103,6 +103,16 @@ namespace SubsReTimer.Tests
                 Assert.Equal(DragDropEffects.All, w.Drop(w.Left, w.Write("RIGHT.SRT", RIGHT_SRT)));
                 Assert.Equal(RIGHT_STARTS, w.Starts(w.Left));
                 Assert.Equal("RIGHT.SRT", w.Box("textBoxTitleLeft"));
+
+                // A file with no lines loads, and keys and chart clicks then select nothing.
+                Assert.Equal(DragDropEffects.All, w.Drop(w.Left, w.Write("empty.srt", "")));
+                Assert.Equal("-1/0", w.Box("textBoxLineCountLeft"));
+                w.Key(w.Left, Keys.PageDown);
+                w.Key(w.Left, Keys.End);
+                w.Key(w.Right, Keys.Right);
+                w.Drop(w.Right, w.Write("empty.srt", ""));
+                w.Mouse(w.Get<ChartSubs>("chartSubs").panelDraw, MouseButtons.Left);
+                Assert.Equal("empty.srt", w.Box("textBoxTitleRight"));
             }
         }
 
